@@ -1,0 +1,19 @@
+using System;
+using System.Windows.Forms;
+
+namespace DescendEd.Forms
+{
+    public partial class ReloadResources : UserControl
+    {
+        public ReloadResources()
+        {
+            InitializeComponent();
+        }
+
+        private void buttonReload_Click(object sender, EventArgs e)
+        {
+            // Both flags pass straight through. With both unchecked, the engine is still called.
+            Source.GameHooks.ReloadResources(checkBoxReloadMaterials.Checked, checkBoxReloadModels.Checked);
+        }
+    }
+}
