@@ -77,6 +77,7 @@ namespace DescendEd.Forms
             this.Controls.Add(this.checkBoxReloadMaterials);
             this.Name = "ReloadResources";
             this.Size = new System.Drawing.Size(436, 509);
+            this.Load += new System.EventHandler(this.ReloadResources_Load);
             this.ResumeLayout(false);
             this.PerformLayout();
 

@@ -10,6 +10,11 @@ namespace DescendEd.Forms
             InitializeComponent();
         }
 
+        private void ReloadResources_Load(object sender, EventArgs e)
+        {
+            Parent.Text = "Reload Resources";
+        }
+
         private void buttonReload_Click(object sender, EventArgs e)
         {
             // Both flags pass straight through. With both unchecked, the engine is still called.
