@@ -39,6 +39,17 @@ namespace DescendEd.Tests
             return File.ReadAllLines("engine.log");
         }
 
+        /// <summary>
+        /// Chooses the entity types in the Terraform Fill panel and presses Fill.
+        /// </summary>
+        public void Fill(params String[] types)
+        {
+            ListBox entityList = Find<ListBox>(Window.TerraformFill, "entityList");
+            entityList.ClearSelected();
+            foreach (String type in types) entityList.SelectedItems.Add(type);
+            Find<Button>(Window.TerraformFill, "fillButton").PerformClick();
+        }
+
         public static T Find<T>(Control panel, String name) where T : Control
         {
             return (T)panel.Controls.Find(name, true)[0];

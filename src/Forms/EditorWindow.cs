@@ -18,7 +18,8 @@ namespace DescendEd.Forms
         public TerraformFill TerraformFill { get; private set; }
         public TerraformFringe TerraformFringe { get; private set; }
 
-        private int toolCount_ = 0;
+        private Point nextTool_;
+        private int columnWidth_ = 0;
 
         public EditorWindow()
         {
@@ -40,6 +41,7 @@ namespace DescendEd.Forms
             // Followed only once the engine runs, so that no resize reaches it before StartGame.
             viewport.Resize += new EventHandler(viewport_Resize);
 
+            nextTool_ = Screen.FromControl(this).WorkingArea.Location;
             showTool_(SceneEditor);
             showTool_(PropertyEditor);
             showTool_(PoolFiles);
@@ -53,8 +55,9 @@ namespace DescendEd.Forms
         }
 
         /// <summary>
-        /// Each panel gets a tool window of its own, owned by this window and cascaded so that every
-        /// caption shows. Showing it runs the panel's Load, which names the window.
+        /// Each panel gets a tool window of its own, owned by this window. The windows are stacked
+        /// in columns down the screen so that none hides another. Showing a window runs the panel's
+        /// Load, which names the window.
         /// </summary>
         private void showTool_(UserControl panel)
         {
@@ -62,12 +65,21 @@ namespace DescendEd.Forms
             tool.FormBorderStyle = FormBorderStyle.SizableToolWindow;
             tool.ShowInTaskbar = false;
             tool.StartPosition = FormStartPosition.Manual;
-            tool.Location = new Point(Left + 40 + 160 * toolCount_, Top + 40 + 40 * toolCount_);
             tool.ClientSize = panel.Size;
+
+            Rectangle screen = Screen.FromControl(this).WorkingArea;
+            if (nextTool_.Y + tool.Height > screen.Bottom && nextTool_.Y > screen.Top)
+            {
+                nextTool_ = new Point(nextTool_.X + columnWidth_, screen.Top);
+                columnWidth_ = 0;
+            }
+            tool.Location = nextTool_;
+            nextTool_.Y += tool.Height;
+            columnWidth_ = Math.Max(columnWidth_, tool.Width);
+
             panel.Dock = DockStyle.Fill;
             tool.Controls.Add(panel);
             tool.Show(this);
-            toolCount_++;
         }
 
         private void timerUpdate_Tick(object sender, EventArgs e)

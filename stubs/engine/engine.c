@@ -240,6 +240,7 @@ static void clearScene_(void)
     free(root_.children);
     root_.children = NULL;
     root_.count = 0;
+    created_ = 0;
     for (int i = 0; i < poolCount_; i++) free(pools_[i]);
     poolCount_ = 0;
 }
