@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using Aga.Controls.Tree;
 using Xunit;
@@ -27,6 +28,13 @@ namespace DescendEd.Tests
                 editor.Window.PoolFiles.UpdatePoolFiles();
                 Assert.Equal(new Object[] { "Data/b.pol" }, pools.CheckedItems.Cast<Object>());
                 Assert.Equal(4, editor.Log().Length);
+
+                // A pool that the engine linked and the list does not hold leaves the ticks working.
+                typeof(EditorWindow).Assembly.GetType("DescendEd.Source.GameHooks").GetMethod("LinkPoolFile").Invoke(null, new Object[] { new StringBuilder("Data/other.pol") });
+                editor.Window.PoolFiles.UpdatePoolFiles();
+                Assert.Equal(new Object[] { "Data/b.pol" }, pools.CheckedItems.Cast<Object>());
+                pools.SetItemChecked(a, true);
+                Assert.Equal("LinkPoolFile \"Data/a.pol\"", editor.Log().Last());
             }
         }
 
@@ -100,6 +108,8 @@ namespace DescendEd.Tests
                 fringe.KnobList.SelectedItems.Add("dirt");
                 fringe.textBoxKnobOffset.Text = "0.25";
 
+                Editor.Find<Button>(fringe, "buttonSave").PerformClick();
+                Assert.Empty(System.IO.Directory.GetFiles("Editor/Fringe"));
                 profiles.Text = "hills";
                 Editor.Find<Button>(fringe, "buttonSave").PerformClick();
                 Assert.True(System.IO.File.Exists("Editor/Fringe/hills"));

@@ -44,10 +44,14 @@ namespace DescendEd.Tests
                 Assert.Equal("0", item_(grid, "Transform", "Position", "X").Value);
                 Assert.Equal("1", item_(grid, "Transform", "Scale").Value);
                 Assert.Equal("grass", item_(grid, "Info", "Tags", "[0]").Value);
+                Assert.Equal("walk", item_(grid, "Info", "Sprite", "Animations", "[1]", "Name").Value);
+                Assert.Equal("2", item_(grid, "Info", "Sprite", "Animations", "[1]", "Frames", "[1]").Value);
 
                 edit_(item_(grid, "Transform", "Scale"), "2");
                 edit_(item_(grid, "Transform", "Position", "X"), "5");
-                edit_(item_(grid, "Info", "Tags", "[1]"), "say \"hi\" \\ there");
+                edit_(item_(grid, "Info", "Tags", "[1]"), "say \"hi\" \\ <there> & back");
+                edit_(item_(grid, "Info", "Layer"), "<top> & front");
+                edit_(item_(grid, "Info", "Sprite", "Animations", "[1]", "Frames", "[1]"), "3");
 
                 tree.SelectedNode = null;
                 Assert.Null(grid.SelectedObject);
@@ -57,7 +61,10 @@ namespace DescendEd.Tests
                 Assert.Equal("5", item_(grid, "Transform", "Position", "X").Value);
                 Assert.Equal("0", item_(grid, "Transform", "Position", "Y").Value);
                 Assert.Equal("grass", item_(grid, "Info", "Tags", "[0]").Value);
-                Assert.Equal("say \"hi\" \\ there", item_(grid, "Info", "Tags", "[1]").Value);
+                Assert.Equal("say \"hi\" \\ <there> & back", item_(grid, "Info", "Tags", "[1]").Value);
+                Assert.Equal("<top> & front", item_(grid, "Info", "Layer").Value);
+                Assert.Equal("3", item_(grid, "Info", "Sprite", "Animations", "[1]", "Frames", "[1]").Value);
+                Assert.Equal("1", item_(grid, "Info", "Sprite", "Animations", "[0]", "Frames", "[0]").Value);
             }
         }
     }

@@ -51,10 +51,10 @@ namespace DescendEd.Forms
                 StringBuilder path = new StringBuilder(512);
                 GameHooks.GetPoolFilePath(i, path);
 
-                // Matches by prefix against the forward-slash paths added at load, so the engine
-                // path must use the same form.
+                // Matches by prefix against the forward-slash paths added at load; an engine path
+                // in another form, or not listed, stays unticked.
                 int idx = checkedListBoxPools.FindString(path.ToString());
-                checkedListBoxPools.SetItemChecked(idx, true); 
+                if (idx >= 0) checkedListBoxPools.SetItemChecked(idx, true); 
             }
 
             disableLinking_ = false;

@@ -127,6 +127,7 @@ namespace DescendEd.Forms {
             cp.ReferencedAssemblies.Add("System.Drawing.dll");
             cp.ReferencedAssemblies.Add(Assembly.GetAssembly(this.GetType()).Location);
             CompilerResults result = provider.CompileAssemblyFromSource(cp, src);
+            provider.Dispose();
             if (result.Errors.Count == 0) return result.CompiledAssembly.CreateInstance(type);
             else {
                 String errors = "";
@@ -144,7 +145,7 @@ namespace DescendEd.Forms {
             String itemName = item.PropertyDescriptor.ComponentType.IsArray ? "Child" : item.PropertyDescriptor.DisplayName;
 
             XmlElement element = doc.CreateElement(itemName);
-            element.InnerXml = item.Value as String;
+            element.InnerText = item.Value as String;
             return element;
         }
 
@@ -177,7 +178,7 @@ namespace DescendEd.Forms {
             if (item.Value.GetType().IsArray) element = serializeArray_(doc, item);
             else {
                 element = doc.CreateElement(item.PropertyDescriptor.DisplayName);
-                element.InnerXml = item.Value.ToString();
+                element.InnerText = item.Value.ToString();
             }
 
 
@@ -239,7 +240,9 @@ namespace DescendEd.Forms {
             classConstructor.WriteLine("{");
 
             foreach (XmlElement child in element) {
-                if (child.ChildNodes.Count > 1 && child.Attributes["type"] == null)
+                if (child.Attributes["type"] != null && child.Attributes["type"].Value == "array")
+                    addArray_(component, child, typeName, classWriter, classConstructor);
+                else if (child.FirstChild is XmlElement && child.Attributes["type"] == null)
                     addInnerClass_(component, child, typeName, classWriter, classConstructor);
                 else {
                     String name = child.LocalName;
@@ -264,9 +267,11 @@ namespace DescendEd.Forms {
         private void constructArrayInnerClass_(int component, XmlElement element, String typeName, String arrayName, StringWriter constructor) {
             String name;
             foreach (XmlElement child in element) {
-                if (child.ChildNodes.Count > 1 && child.Attributes["type"] == null) {
+                if (child.FirstChild is XmlElement && child.Attributes["type"] == null) {
                     name = arrayName + "." + child.LocalName;
                     constructArrayInnerClass_(component, child, typeName, name, constructor);    
+                } else if (child.Attributes["type"] != null && child.Attributes["type"].Value == "array") {
+                    addArray_(component, child, typeName, new StringWriter(), constructor, arrayName + ".");
                 } else {
                     name = child.LocalName;
                     constructor.WriteLine(arrayName + "." + name + " = \"" + escapeLiteral_(child.InnerText.Replace("\n", "")) + "\";");
@@ -289,8 +294,8 @@ namespace DescendEd.Forms {
             String arrayClassName = null;
             foreach (XmlElement child in element) {
                 if (child.Attributes["type"] != null && child.Attributes["type"].Value == "array")
-                    addArray_(component, child, typeName, writer, classConstructor);
-                if (child.ChildNodes.Count > 1 && child.Attributes["type"] == null) {
+                    addArray_(component, child, typeName, classWriter, classConstructor);
+                else if (child.FirstChild is XmlElement && child.Attributes["type"] == null) {
                     arrayClassName = addArrayInnerClass_(component, child, typeName, classWriter);
                     addProperty_(classWriter, component, typeName, child.LocalName, arrayClassName, child.LocalName);
                     classConstructor.WriteLine(child.LocalName + " = new " + arrayClassName + "();");
@@ -309,7 +314,7 @@ namespace DescendEd.Forms {
             return className;
         }
 
-        private void addArray_(int component, XmlElement element, String typeName, StringWriter writer, StringWriter constructor) {
+        private void addArray_(int component, XmlElement element, String typeName, StringWriter writer, StringWriter constructor, String owner = "") {
             String instanceName = typeName + "_" + element.LocalName;
 
             XmlNode child = element.FirstChild;
@@ -319,16 +324,17 @@ namespace DescendEd.Forms {
 
             String type = "string";
 
-            if (child.ChildNodes.Count > 1) type = addArrayInnerClass_(component, child as XmlElement, typeName, writer);
+            if (child.FirstChild is XmlElement) type = addArrayInnerClass_(component, child as XmlElement, typeName, writer);
 
             addProperty_(writer, component, typeName, element.LocalName, type + "[]", instanceName, true);
+            instanceName = owner + instanceName;
 
             int i = 0;
             StringWriter tempConstructor = new StringWriter();
             String currInstanceName;
             foreach (XmlElement arrayElement in element) {
                 currInstanceName = instanceName + "[" + (i++) + "]";
-                if (arrayElement.ChildNodes.Count > 1 && arrayElement.Attributes["type"] == null) {
+                if (arrayElement.FirstChild is XmlElement && arrayElement.Attributes["type"] == null) {
                     tempConstructor.WriteLine(currInstanceName + " = new " + typeName + "_" + arrayElement.LocalName + "_Class" + "();");
                     constructArrayInnerClass_(component, arrayElement, typeName, currInstanceName, tempConstructor);
                 } else {
@@ -368,7 +374,7 @@ namespace DescendEd.Forms {
 
                     if (child.Attributes["type"] != null && child.Attributes["type"].Value == "array") {
                         addArray_((int)i, child, type, writer, gameObjectConstructor);
-                    } else if (child.ChildNodes.Count > 1 && child.Attributes["type"] == null)
+                    } else if (child.FirstChild is XmlElement && child.Attributes["type"] == null)
                         addInnerClass_((int)i, child, type, writer,  gameObjectConstructor);
                     else {
                         name = type + "_" + child.LocalName;

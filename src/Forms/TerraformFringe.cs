@@ -86,7 +86,8 @@ namespace DescendEd.Forms {
             profile.Create(this);
 
             String current = comboBoxProfiles.Text;
-            System.IO.FileStream file = new System.IO.FileStream("Editor/Fringe/" + comboBoxProfiles.Text, System.IO.FileMode.OpenOrCreate, System.IO.FileAccess.Write);
+            if (current == "") return;
+            System.IO.FileStream file = new System.IO.FileStream("Editor/Fringe/" + comboBoxProfiles.Text, System.IO.FileMode.Create, System.IO.FileAccess.Write);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
 
             serializer.Serialize(file, profile);
@@ -100,8 +101,9 @@ namespace DescendEd.Forms {
             if (!System.IO.File.Exists("Editor/Fringe/" + comboBoxProfiles.Text)) return;
             System.IO.FileStream file = new System.IO.FileStream("Editor/Fringe/" + comboBoxProfiles.Text, System.IO.FileMode.Open, System.IO.FileAccess.Read);
             System.Runtime.Serialization.Formatters.Binary.BinaryFormatter serializer = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
-            FringeProfile profile = serializer.Deserialize(file) as FringeProfile;
-            file.Close();
+            FringeProfile profile;
+            try { profile = serializer.Deserialize(file) as FringeProfile; }
+            finally { file.Close(); }
             profile.Set(this);
         }
 

@@ -79,7 +79,8 @@ static void freeObject_(GameObject *object)
     free(object);
 }
 
-/* Each object gets a Transform (a nested Position and a leaf) and an Info (a leaf and an array). */
+/* Each object gets a Transform (a nested Position and a leaf) and an Info (a leaf, an array, and a
+   Sprite holding one field: an array of animations, each a name and an array of frames). */
 static GameObject *createGameObject_(const char *name, GameObject *parent)
 {
     GameObject *object = calloc(1, sizeof(GameObject));
@@ -106,6 +107,16 @@ static GameObject *createGameObject_(const char *name, GameObject *parent)
     tags->array = 1;
     element_(tags, "Child", name);
     element_(tags, "Child", "terrain");
+    Element *animations = element_(element_(info, "Sprite", ""), "Animations", "");
+    animations->array = 1;
+    for (int i = 0; i < 2; i++)
+    {
+        Element *animation = element_(animations, "Child", "");
+        element_(animation, "Name", i ? "walk" : "idle");
+        Element *frames = element_(animation, "Frames", "");
+        frames->array = 1;
+        for (int f = 0; f <= i; f++) element_(frames, "Child", f ? "2" : "1");
+    }
     object->components[1] = info;
     return object;
 }
