@@ -23,30 +23,24 @@ namespace DescendEd.Source
         /// </summary>
         public void Create(DescendEd.Forms.TerraformFringe fringe)
         {
-            String tempString;
-
-            foreach (Object s in fringe.SideList.SelectedItems)
+            foreach (String s in fringe.SideList.SelectedItems)
             {
-                tempString = (String)s;
-                Sides.Add(tempString);
+                Sides.Add(s);
             }
 
-            foreach (Object c in fringe.CornerList.SelectedItems)
+            foreach (String c in fringe.CornerList.SelectedItems)
             {
-                tempString = (String)c;
-                Corners.Add(tempString);
+                Corners.Add(c);
             }
 
-            foreach (Object f in fringe.FillList.SelectedItems)
+            foreach (String f in fringe.FillList.SelectedItems)
             {
-                tempString = (String)f;
-                Fills.Add(tempString);
+                Fills.Add(f);
             }
 
-            foreach (Object k in fringe.KnobList.SelectedItems)
+            foreach (String k in fringe.KnobList.SelectedItems)
             {
-                tempString = (String)k;
-                Knobs.Add(tempString);
+                Knobs.Add(k);
             }
 
             offset = fringe.textBoxKnobOffset.Text;
@@ -61,30 +55,24 @@ namespace DescendEd.Source
             fringe.FillList.ClearSelected();
             fringe.KnobList.ClearSelected();
 
-            String tempString;
-
             foreach (String sideString in Sides)
             {
-                tempString = sideString;
-                fringe.SideList.SelectedItems.Add(tempString);
+                fringe.SideList.SelectedItems.Add(sideString);
             }
 
             foreach (String cornerString in Corners)
             {
-                tempString = cornerString;
-                fringe.CornerList.SelectedItems.Add(tempString);
+                fringe.CornerList.SelectedItems.Add(cornerString);
             }
 
             foreach (String fillString in Fills)
             {
-                tempString = fillString;
-                fringe.FillList.SelectedItems.Add(tempString);
+                fringe.FillList.SelectedItems.Add(fillString);
             }
 
             foreach (String knobString in Knobs)
             {
-                tempString = knobString;
-                fringe.KnobList.SelectedItems.Add(tempString);
+                fringe.KnobList.SelectedItems.Add(knobString);
             }
 
             // The offset is restored exactly as stored and is never parsed here.
