@@ -155,11 +155,11 @@ namespace DescendEd.Forms {
             XmlElement element = doc.CreateElement(itemName);
             for (int i = 0; i < item.GridItems.Count; i++) {
                 GridItem gridItem = item.GridItems[i];
-                XmlElement arrayElement;
-                if (gridItem.Value.GetType().IsArray) arrayElement = serializeArray_(doc, gridItem);
-                else if (gridItem.Value.GetType() == typeof(String)) arrayElement = serializeString_(doc, gridItem);
-                else arrayElement = serializeObject_(doc, gridItem);
-                element.AppendChild(arrayElement);
+                XmlElement childElement;
+                if (gridItem.Value.GetType().IsArray) childElement = serializeArray_(doc, gridItem);
+                else if (gridItem.Value.GetType() == typeof(String)) childElement = serializeString_(doc, gridItem);
+                else childElement = serializeObject_(doc, gridItem);
+                element.AppendChild(childElement);
             }
             return element;
         }
@@ -186,18 +186,16 @@ namespace DescendEd.Forms {
             item = item.Parent;
             
             while (item.GridItemType != GridItemType.Category) {
-                var attrib = item.PropertyDescriptor.Attributes.OfType<TagAttribute>();
-
-                XmlElement prevElement;
+                XmlElement parentElement;
                 if (item.PropertyDescriptor.ComponentType.IsArray) {
                     item = item.Parent;
-                    prevElement = serializeArray_(doc, item);
+                    parentElement = serializeArray_(doc, item);
                 } else {
-                    prevElement = doc.CreateElement(item.PropertyDescriptor.DisplayName);
-                    prevElement.InnerText = item.Value.ToString();
-                    prevElement.AppendChild(element);
+                    parentElement = doc.CreateElement(item.PropertyDescriptor.DisplayName);
+                    parentElement.InnerText = item.Value.ToString();
+                    parentElement.AppendChild(element);
                 }
-                element = prevElement;
+                element = parentElement;
                 lineage = item;
                 item = item.Parent;
             }
