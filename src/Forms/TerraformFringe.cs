@@ -64,13 +64,13 @@ namespace DescendEd.Forms {
             String side = getSelected_(SideList);
             String corner = getSelected_(CornerList);
             String fill = getSelected_(FillList);
-            String knobList = getSelected_(KnobList);
+            String knob = getSelected_(KnobList);
             float knobOffset = 0;
             try {
                 knobOffset = float.Parse(textBoxKnobOffset.Text);
-            } catch(Exception exc) {}
+            } catch(Exception) {}
 
-            GameHooks.TerraformFringe(new StringBuilder(side), new StringBuilder(corner), new StringBuilder(fill), new StringBuilder(knobList), knobOffset, EditorWindow.Instance.SceneEditor.SelectedGameObject);
+            GameHooks.TerraformFringe(new StringBuilder(side), new StringBuilder(corner), new StringBuilder(fill), new StringBuilder(knob), knobOffset, EditorWindow.Instance.SceneEditor.SelectedGameObject);
         }
 
         private void buttonReset_Click(object sender, EventArgs e) {
